@@ -29,36 +29,36 @@ namespace TALSAVIK.DocLibPanoptikWeb
 
             if (docLibEvent != null)
             {
-                var todoList = GlobalHost.ConnectionManager.GetHubContext<DocLibHub>();
+                var hubContext = GlobalHost.ConnectionManager.GetHubContext<DocLibHub>();
 
                 switch (docLibEvent.DocLibEventType)
                 {
                     case SPRemoteEventType.ItemAdded:
-                        todoList.Clients.All.receiveDocLibEvent(docLibEvent);
+                        hubContext.Clients.All.receiveDocLibEvent(docLibEvent);
                         break;
                     case SPRemoteEventType.ItemCheckedIn:
-                        todoList.Clients.All.receiveDocLibEvent(docLibEvent);
+                        hubContext.Clients.All.receiveDocLibEvent(docLibEvent);
                         break;
                     case SPRemoteEventType.ItemCheckedOut:
-                        todoList.Clients.All.receiveDocLibEvent(docLibEvent);
+                        hubContext.Clients.All.receiveDocLibEvent(docLibEvent);
                         break;
                     case SPRemoteEventType.ItemDeleted:
-                        todoList.Clients.All.receiveDocLibEvent(docLibEvent);
+                        hubContext.Clients.All.receiveDocLibEvent(docLibEvent);
                         break;
                     case SPRemoteEventType.ItemFileConverted:
-                        todoList.Clients.All.receiveDocLibEvent(docLibEvent);
+                        hubContext.Clients.All.receiveDocLibEvent(docLibEvent);
                         break;
                     case SPRemoteEventType.ItemFileMoved:
-                        todoList.Clients.All.receiveDocLibEvent(docLibEvent);
+                        hubContext.Clients.All.receiveDocLibEvent(docLibEvent);
                         break;
                     case SPRemoteEventType.ItemUpdated:
-                        todoList.Clients.All.receiveDocLibEvent(docLibEvent);
+                        hubContext.Clients.All.receiveDocLibEvent(docLibEvent);
                         break;
                     case SPRemoteEventType.ItemUncheckedOut:
-                        todoList.Clients.All.receiveDocLibEvent(docLibEvent);
+                        hubContext.Clients.All.receiveDocLibEvent(docLibEvent);
                         break;  
                     case SPRemoteEventType.ItemVersionDeleted:
-                        todoList.Clients.All.receiveDocLibEvent(docLibEvent);
+                        hubContext.Clients.All.receiveDocLibEvent(docLibEvent);
                         break;
                 } 
             }
